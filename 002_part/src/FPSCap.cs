@@ -4,6 +4,12 @@ using System.Threading;
 // Lets clients match the server frame rate.
 public partial class FPSCap : MonoBehaviour
 {
+  public float frameRate;
+  private float theDeltaTime;
+  private float oldTime;
+  private float curTime;
+  private float timeTaken;
+
 	public FPSCap()
 	{
 		frameRate = 30;
