@@ -37,7 +37,9 @@ public static class Levels {
 		gameControl.boardPrices = Prices(13);
 		gameControl.boardTextures = Textures("board", 13);
 		gameControl.outfitTextures = Textures("outfit", 13);
-		gameControl.missionNames = Names("Mission ", 30);
+		// The last entry is the free ride, which is not a mission to unlock.
+		gameControl.missionNames = Names("Mission ", 31);
+		gameControl.missionNames[30] = "Free Ride";
 		gameControl.missions = new int[30];
 		gameControl.scores = new int[30];
 		gameControl.medals = new int[30];

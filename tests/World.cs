@@ -14,12 +14,26 @@ public static class World {
 		return documents;
 	}
 
+	// From the title, as the menus go: nextScene, then startMission and unpause.
+	public static GameControl Ride (String level) {
+		Boot();
+		Game().nextScene(level);
+		Frames(20);
+		Game().startMission();
+		Game().unpause();
+		return Game();
+	}
+
 	public static void Frames (int count) {
 		for (int i = 0; i < count; i++)
 			Engine.RunFrame();
 	}
 
 	public static GameControl Game () {
-		return UnityEngine.Object.FindObjectOfType(typeof(GameControl)) as GameControl;
+		return Find<GameControl>();
+	}
+
+	public static T Find<T> () where T : UnityEngine.Object {
+		return UnityEngine.Object.FindObjectOfType(typeof(T)) as T;
 	}
 }
