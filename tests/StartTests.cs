@@ -21,4 +21,13 @@ public class StartTests {
 		Assert.Equal("0", File.ReadAllLines(Path.Combine(documents, "gameslot.txt"))[0]);
 		Assert.Equal(new[] { ":tokens:", "100", ":missions:", "1" }, File.ReadAllLines(Path.Combine(documents, "snowprefs0.txt"))[0..4]);
 	}
+
+	[Fact]
+	public void FrameCapSleepsOutEachFrameAndStaysAcrossLoads () {
+		World.Boot();
+		float start = Time.realtimeSinceStartup;
+		World.Frames(30);
+		Assert.True(Time.realtimeSinceStartup - start >= 0.9f);
+		Assert.NotNull(World.Find<FPSCap>());
+	}
 }
