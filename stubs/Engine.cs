@@ -57,7 +57,6 @@ namespace UnityEngine {
 			foreach (GameObject g in objects)
 				if (!g.persistent)
 					Object.Destroy(g);
-			objects.RemoveAll(g => !g);
 			levels[level]();
 			Application.loadedLevelName = level;
 		}
