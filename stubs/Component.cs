@@ -14,11 +14,13 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Component {
 		internal bool started;
+		public bool enabled = true;
 
-		// The engine finds Awake, Start, Update and LateUpdate by name, public or private.
+		// The engine finds Awake, Start, Update and LateUpdate by name, public or private; a disabled
+		// behaviour gets none of them.
 		internal void Call (String method) {
 			MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			if (m != null && this)
+			if (m != null && this && enabled)
 				m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 	}

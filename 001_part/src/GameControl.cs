@@ -68,6 +68,8 @@ public class GameControl : MonoBehaviour {
 		if (c.Length > 1) {
 			Debug.Log("Did not init GameControl");
 			Destroy(gameObject);
+			// The engine destroys it only after this frame's Updates, which need menuControl.
+			enabled = false;
 		} else {
 			DontDestroyOnLoad(this);
 			
@@ -433,5 +435,9 @@ public class GameControl : MonoBehaviour {
 		GamePrefs gamePrefs = FindObjectOfType(typeof(GamePrefs)) as GamePrefs;			
 		if (gamePrefs)
 			gamePrefs.UnlockPrefs();		
+		
+		previewOutfit(activeOutfit);
+		previewBoard(activeBoard);
+		initGrabs();
 	}
 }

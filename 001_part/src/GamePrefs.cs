@@ -221,6 +221,8 @@ public class GamePrefs : MonoBehaviour {
 		for(int i=1; i<13; i++) 
 			gameControl.outfits[i] = 1;
 		gameControl.outfits[12] = 0;
+		gameControl.activeBoard = 0;
+		gameControl.activeOutfit = 0;
 		gameControl.grabs  = new int[16];
 		gameControl.grabs[0] = 10;
 		gameControl.grabs[1] = 20;
