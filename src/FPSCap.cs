@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Threading;
  
 // Lets clients match the server frame rate.
-public partial class FPSCap : MonoBehaviour
+public class FPSCap : MonoBehaviour
 {
   public float frameRate;
   private float theDeltaTime;

@@ -209,7 +209,7 @@ public class GameControl : MonoBehaviour {
 		AudioListener.volume = 1;		
 		
 		if (Application.loadedLevelName == "title") {		
-			FadeInOut fade = (FadeInOut)(FindObjectOfType(typeof(FadeInOut)) as FadeInOut);
+			FadeInOut fade = FindObjectOfType(typeof(FadeInOut)) as FadeInOut;
 			fade.fadeIn();		
 			// The gold bonus is granted once: allGold blocks it after, and it equips board 12,
 			// outfit 12 and unlocks grab 15.
@@ -232,7 +232,7 @@ public class GameControl : MonoBehaviour {
 				
 		// get targets
 		clock = FindObjectOfType(typeof(Clock)) as Clock;
-		boarder = (Boarder)(FindObjectOfType(typeof(Boarder)) as Boarder);	
+		boarder = FindObjectOfType(typeof(Boarder)) as Boarder;	
 		
 		// previews
 		previewOutfit(activeOutfit);
@@ -290,7 +290,7 @@ public class GameControl : MonoBehaviour {
 		if (gamePrefs)
 			gamePrefs.WritePrefs();
 		if (Application.loadedLevelName == "title") {		
-			FadeInOut fade = (FadeInOut)(FindObjectOfType(typeof(FadeInOut)) as FadeInOut);
+			FadeInOut fade = FindObjectOfType(typeof(FadeInOut)) as FadeInOut;
 			fade.fadeOut(whichScene);		
 		} else {
 			Application.LoadLevel(whichScene);
