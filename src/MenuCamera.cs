@@ -80,14 +80,12 @@ public class MenuCamera : MonoBehaviour
 		}
 		// changeCount counts frames since the last target change, so this approximates 1.5 seconds
 		// of settling; until then the camera slerps toward the target, afterwards tilt takes over.
-		if((float)changeCount * Time.deltaTime < 1.5f)
+		if(changeCount * Time.deltaTime < 1.5f)
 		{
 			// LookAt is used only to compute the wanted rotation, then the old rotation is
 			// restored so Slerp can ease toward it.
 			Quaternion rotation = this.transform.rotation;
-			Transform cameraTransform = this.transform;
-			Transform[] lookTargets = targets;
-			cameraTransform.LookAt(lookTargets[RuntimeServices.NormalizeArrayIndex(lookTargets, targetID)]);
+			this.transform.LookAt(targets[RuntimeServices.NormalizeArrayIndex(targets, targetID)]);
 			Quaternion targetRotation = this.transform.rotation;
 			this.transform.rotation = rotation;
 			this.transform.rotation = Quaternion.Slerp(this.transform.rotation, targetRotation, Time.deltaTime * 5f);
@@ -101,9 +99,7 @@ public class MenuCamera : MonoBehaviour
 				// Moves a tenth of the way toward the tilt offset each frame, easing rather than
 				// jumping.
 				this.transform.position = this.transform.position + (myOrigin + new Vector3(tiltY * 2f, tiltX - 0.5f, 0f) - this.transform.position) / 10f;
-				Transform tiltTransform = this.transform;
-				Transform[] tiltTargets = targets;
-				tiltTransform.LookAt(tiltTargets[RuntimeServices.NormalizeArrayIndex(tiltTargets, targetID)]);
+				this.transform.LookAt(targets[RuntimeServices.NormalizeArrayIndex(targets, targetID)]);
 			}
 		}
 	}
